@@ -1,6 +1,7 @@
 namespace OCR
 {
     using System;
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -11,6 +12,7 @@ namespace OCR
     public class Cls_BlobAnalyseClass : _Cls_BlobAnalyse, Cls_BlobAnalyse
     {
         [DispId(0x60030000)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int BlobAnalysis();
     }
 }

@@ -1,6 +1,7 @@
 namespace OCR
 {
     using System;
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -10,8 +11,10 @@ namespace OCR
     public class Cls_FindModelClass : _Cls_FindModel, Cls_FindModel
     {
         [DispId(0x60030000)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int FindModel();
         [DispId(0x60030001)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Train();
     }
 }

@@ -1,6 +1,7 @@
 namespace OCR
 {
     using System;
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -11,8 +12,10 @@ namespace OCR
     {
         [DispId(0x60030001)]
         [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern string DoOCR();
         [DispId(0x60030000)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ShowTrainDialog();
     }
 }

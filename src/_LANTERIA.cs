@@ -23,7 +23,7 @@ namespace OCR
         /// </summary>
         [DispId(0x60030014)]
         [return: MarshalAs(UnmanagedType.VariantBool)]
-        bool SavePictureToFile([In, Out, MarshalAs(UnmanagedType.BStr)] ref string FileName, [In, Out, Optional, DefaultParameterValue(0)] ref int FileFormat);
+        bool SavePictureToFile([MarshalAs(UnmanagedType.BStr)] ref string FileName, [In, Out, Optional, DefaultParameterValue(0)] ref int FileFormat);
         [return: MarshalAs(UnmanagedType.VariantBool)]
         [DispId(0x60030015)]
         bool ChangeToGrayMode();
