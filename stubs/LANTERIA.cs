@@ -23,7 +23,7 @@ namespace OCR.Server
 
         public void ReDraw()
         {
-            window = window ?? new Form { Text = "LANTERIA" };
+            window = window?.IsDisposed == false ? window : new Form { Text = "LANTERIA" };
             window.BackgroundImage = Picture;
             window.ClientSize = Picture?.Size ?? window.ClientSize;
             window.Show();
