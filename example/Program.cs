@@ -20,6 +20,13 @@ namespace OCR.Example
             Console.WriteLine("GaussianBlur: " + control.GaussianBlur(ref radius));
             Console.WriteLine("BinaryzationBestThreshold: " + control.BinaryzationBestThreshold());
             Console.WriteLine("SavePictureToFile: " + control.SavePictureToFile(ref file, ref format));
+            Console.WriteLine("BlobAnalysis: " + new Cls_BlobAnalyseClass().BlobAnalysis());
+            var finder = new Cls_FindModelClass();
+            finder.Train();
+            Console.WriteLine("FindModel: " + finder.FindModel());
+            var reader = new Cls_OCRClass();
+            reader.ShowTrainDialog();
+            Console.WriteLine("DoOCR: " + reader.DoOCR());
         }
     }
 }

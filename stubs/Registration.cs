@@ -15,6 +15,9 @@ namespace OCR.Server
         {
             var table = (Hashtable)typeof(ExtensibleClassFactory).GetField("hashtable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Add(table, typeof(LANTERIAClass), () => new LANTERIA());
+            Add(table, typeof(Cls_OCRClass), () => new Cls_OCR());
+            Add(table, typeof(Cls_FindModelClass), () => new Cls_FindModel());
+            Add(table, typeof(Cls_BlobAnalyseClass), () => new Cls_BlobAnalyse());
         }
 
         private static void Add(Hashtable table, Type coclass, Func<object> create)

@@ -126,6 +126,38 @@ namespace OCR.Tests
             Assert.Equal("### #.# ###", After(l => l.FourierTransform(ref fill, ref inverse, ref back, ref fore), "...", "...", "..."));
         }
 
+        [Fact]
+        public void CountsBlackGroups()
+        {
+            Load("#..#", ".#.#", "....", "##..");
+            Assert.Equal(3, new Cls_BlobAnalyseClass().BlobAnalysis());
+        }
+
+        [Fact]
+        public void FindsTheTrainedModel()
+        {
+            var finder = new Cls_FindModelClass();
+            Assert.Equal(0, finder.FindModel());
+            Load("#.");
+            finder.Train();
+            Load("#.#.", "..#.");
+            Assert.Equal(3, finder.FindModel());
+        }
+
+        [Fact]
+        public void ReadsTheTrainedText()
+        {
+            var reader = new Cls_OCRClass();
+            Load("#...###", "#....#.", "###..#.");
+            foreach (var text in new[] { "L T X", "L T" })
+            {
+                Assert.Equal("", reader.DoOCR());
+                Answer(dialog => dialog.Controls.OfType<TextBox>().Single().Text = text, reader.ShowTrainDialog);
+            }
+            Load("###.#..", ".#..#..", ".#..###");
+            Assert.Equal("TL", reader.DoOCR());
+        }
+
         private static void Answer(Action<Form> answer, Action call)
         {
             EventHandler idle = (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f =>
