@@ -15,9 +15,7 @@ namespace OCR
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tcp;
-            System.Guid g;
-            g = new System.Guid(new byte[]
+            System.Guid g = new System.Guid(new byte[]
             {
                 0xff,
                 0x9b,
@@ -36,8 +34,7 @@ namespace OCR
                 0xa9,
                 0x1b
             });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tcp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tcp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -45,7 +42,7 @@ namespace OCR
         {
             // The cast throws InvalidCastException when the object does not implement
             // IConnectionPointContainer, so a wrong object fails here.
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(rcw));
+            this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)rcw;
         }
 
         public void Dispose()
