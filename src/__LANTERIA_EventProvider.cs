@@ -3,19 +3,20 @@ namespace OCR
     using System;
     using System.Collections;
     using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
 
     internal sealed partial class __LANTERIA_EventProvider : __LANTERIA_Event, IDisposable
     {
-        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private IConnectionPointContainer m_ConnectionPointContainer;
         private ArrayList m_aEventSinkHelpers;
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        private IConnectionPoint m_ConnectionPoint;
         /// <summary>
         /// Finds the connection point for the event interface named by the GUID below. A failed
         /// lookup throws before the sink list is created, which leaves that list null.
         /// </summary>
         private void Init()
         {
-            System.Guid g = new System.Guid(new byte[]
+            Guid g = new Guid(new byte[]
             {
                 0xff,
                 0x9b,
@@ -42,7 +43,7 @@ namespace OCR
         {
             // The cast throws InvalidCastException when the object does not implement
             // IConnectionPointContainer, so a wrong object fails here.
-            this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)rcw;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer)rcw;
         }
 
         public void Dispose()
@@ -50,7 +51,7 @@ namespace OCR
             this.Finalize();
             // Cleanup already ran through Finalize above, so the finalizer is suppressed to keep
             // it from running a second time.
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
     }
 }
